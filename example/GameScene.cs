@@ -181,6 +181,7 @@ public class GameScene
 		scene.wire.AddComponent<wirerotate>();
 		scene.fan = Make("fan", null, -5, 5, 60).AddComponent<FS_rotateThis>();
 		scene.sign = Make("sign", null, 5, 5, 90).AddComponent<FS_rotateThis>();
+		scene.sign.rotationSpeedX = 0;
 		scene.sign.rotationSpeedY = 30;
 		scene.sign.local = false;
 		scene.houses = new GameObject[] { Make("house1", null, 8, 0, 1580), Make("house2", null, -8, 0, 1580), Make("house3", null, 8, 0, 0) };

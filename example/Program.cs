@@ -55,6 +55,7 @@ public static class Program
 		Watch("game coins", () => menu.gamecoin.text);
 		Watch("pyramid flags", () => UpdaterScript.pyramid + "/" + UpdaterScript.pyramidin);
 		Watch("outdoor terrain shown", () => scene.terrain.active);
+		Watch("pyramid obstacles", () => string.Join(", ", Clones("opyramid").Select(part => part.name + " " + part.transform.position)));
 		Watch("game-over GUI shown", () => menu.gameovergui.active);
 		Touch(TouchPhase.Ended, 512, 100);
 		Say("tap: menu shown " + menu.menu.active + ", run button " + menu.run.active + ", game GUI " + menu.gamegui.active + "; speed " + PONMenu.speed + ", \"" + menu.gamescore.text + "\"");
@@ -84,7 +85,8 @@ public static class Program
 			}
 			Frame();
 		}
-		Say("the run is over at z " + Math.Round(menu.transform.position.z) + ": \"" + menu.goscore.text + "\" \"" + menu.gocoin.text + "\"");
+		GameObject hit = Clones("").OrderBy(part => Math.Abs(part.transform.position.z - menu.transform.position.z) + Math.Abs(part.transform.position.x - menu.transform.position.x)).First();
+		Say("the run is over at z " + Math.Round(menu.transform.position.z) + ", hit by " + hit.name + ": \"" + menu.goscore.text + "\" \"" + menu.gocoin.text + "\"");
 		Seconds(1);
 		Watch("URL opened", () => Application.openedURL);
 		Watch("Android calls", () => string.Join(", ", AndroidJavaObject.calls));

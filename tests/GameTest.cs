@@ -36,11 +36,12 @@ public abstract class GameTest
 	}
 
 	/// <summary>
-	/// A run begun by a tap, in the right lane when asked.
+	/// A run begun by a tap once the intro shows the run button, in the right lane when asked.
 	/// </summary>
 	protected void Run(int seed = 1, bool right = false)
 	{
 		Game(seed);
+		Until(() => menu.run.active);
 		Touch(TouchPhase.Ended, 512, 100);
 		if (right) Swipe(100, 0);
 	}
