@@ -106,6 +106,20 @@ public class HazardTests : GameTest
 	}
 
 	[Fact]
+	public void TheCheetahsTriggerIgnoresThePelvisOutsideARun()
+	{
+		Run(3, true);
+		GameObject cheetah = Meet("obstacle2", 20);
+		Until(() => !PONMenu.playing);
+		Seconds(1.1f);
+		menu.hero.transform.position += new Vector3(0, 5, 0);
+		Frames(1);
+		menu.hero.transform.position += new Vector3(0, -5, 0);
+		Frames(1);
+		Assert.Null(Clip(cheetah.transform));
+	}
+
+	[Fact]
 	public void PyramidStopsOutdoorSpawningThenSpawnsItsOwn()
 	{
 		Run();

@@ -135,8 +135,6 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x;
-		public float y;
 		public float width;
 		public float height;
 	}
