@@ -16,21 +16,17 @@ public class GameScene
 	public gesturedetection gestures;
 	public touchlistener listener;
 	public startuptomb tomb;
-	public GameObject pelvis;
-	public GameObject gohome;
-	public GameObject rate;
 	public GameObject terrain;
-	public GameObject pyramid;
 	public pyramidtexture wall;
 	public GameObject wire;
 	public FS_rotateThis fan;
 	public FS_rotateThis sign;
 	public GameObject[] houses;
 	public gesturedetection2 soldier;
-	public obstacle spawner;
 	public GameObject mummy;
 	readonly Dictionary<string, object> inspector = new Dictionary<string, object>();
 	GameObject prefabs;
+	GameObject pyramid;
 
 	public static void Register()
 	{
@@ -56,7 +52,9 @@ public class GameScene
 	{
 		var scene = new GameScene();
 		// Made first, so that its scripts update before the GUI camera's touchlistener and the touch
-		// that presses Gohome is not read again by PONMenu in the same frame.
+		// that presses Gohome is not read again by PONMenu in the same frame. UpdaterScript comes
+		// before PONMenu, whose Start then writes the "Score: 0" and "Coin: 0" that the home screen
+		// shows over UpdaterScript's "0".
 		GameObject player = Make("player", null, 0, 0, 0);
 		UpdaterScript updater = scene.updater = player.AddComponent<UpdaterScript>();
 		PONMenu menu = scene.ponmenu = player.AddComponent<PONMenu>();
@@ -68,9 +66,9 @@ public class GameScene
 		GameObject staff1 = Make("staff1", hero, 0.5f, 1, 0);
 		staff1.SetActive(false);
 		GameObject staff2 = Make("staff2", hero, 0.5f, 1, 0);
-		scene.pelvis = Make("Bip01 Pelvis", hero, 0, 0, 0);
-		scene.pelvis.AddComponent<Collider>();
-		scene.pelvis.AddComponent<Rigidbody>();
+		GameObject pelvis = Make("Bip01 Pelvis", hero, 0, 0, 0);
+		pelvis.AddComponent<Collider>();
+		pelvis.AddComponent<Rigidbody>();
 
 		Camera camfront = Make("camfront", null, 0, 3, -6).AddComponent<Camera>();
 		camfront.active = false;
@@ -86,10 +84,8 @@ public class GameScene
 		GameObject run = Make("run", gui, 512, 100, 10);
 		run.SetActive(false);
 		GameObject skip = Make("skip", gui, 900, 700, 10);
-		scene.gohome = Make("Gohome", over, 300, 200, 0);
-		Box(scene.gohome, 200, 100, 1);
-		scene.rate = Make("rate", over, 700, 200, 0);
-		Box(scene.rate, 200, 100, 1);
+		Box(Make("Gohome", over, 300, 200, 0), 200, 100, 1);
+		Box(Make("rate", over, 700, 200, 0), 200, 100, 1);
 
 		menu.camfront = camfront;
 		menu.hero = hero;
@@ -123,6 +119,7 @@ public class GameScene
 		GameObject tomb = Make("tomb", null, 3, 0, 12);
 		scene.tomb = tomb.AddComponent<startuptomb>();
 		scene.tomb.tombback = Make("tombback", tomb, 0, 0, 1).transform;
+		// The tomb does not activate its copy: this template is active, under the hidden holder.
 		scene.tomb.mymummy = Make("mummy", scene.prefabs, 0, 0, 0).transform;
 		scene.tomb.mymummy.gameObject.AddComponent<mummystartup>();
 		scene.tomb.cam = startcam.transform;
@@ -224,19 +221,19 @@ public class GameScene
 		scene.mummy = Make("MUMMY", null, 0, 0, 60);
 		Box(scene.mummy, 12, 4, 1);
 		scene.mummy.AddComponent<Animation>();
-		scene.spawner = Make("spawner", null, 1000, -5, 0).AddComponent<obstacle>();
+		obstacle spawner = Make("spawner", null, 1000, -5, 0).AddComponent<obstacle>();
 		scene.prefabs = Make("prefabs", null, 0, -100, 0);
 		scene.prefabs.SetActive(false);
 		Transform[] rows = new Transform[8];
 		for (int i = 0; i < 8; i++) rows[i] = Make("o" + (i + 1), scene.prefabs, 0, 0, 0).transform;
-		scene.spawner.o1 = rows[0];
-		scene.spawner.o2 = rows[1];
-		scene.spawner.o3 = rows[2];
-		scene.spawner.o4 = rows[3];
-		scene.spawner.o5 = rows[4];
-		scene.spawner.o6 = rows[5];
-		scene.spawner.o7 = rows[6];
-		scene.spawner.o8 = rows[7];
+		spawner.o1 = rows[0];
+		spawner.o2 = rows[1];
+		spawner.o3 = rows[2];
+		spawner.o4 = rows[3];
+		spawner.o5 = rows[4];
+		spawner.o6 = rows[5];
+		spawner.o7 = rows[6];
+		spawner.o8 = rows[7];
 		return scene;
 	}
 

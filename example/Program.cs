@@ -89,6 +89,7 @@ public static class Program
 		Say("the run is over at z " + Math.Round(menu.transform.position.z) + ", hit by " + hit.name + ": \"" + menu.goscore.text + "\" \"" + menu.gocoin.text + "\"");
 		Seconds(1);
 		Watch("URL opened", () => Application.openedURL);
+		Watch("button sounds", () => string.Join(", ", scene.listener.audio.played.Select(clip => clip.name)));
 		Watch("Android calls", () => string.Join(", ", AndroidJavaObject.calls));
 		Touch(TouchPhase.Began, 700, 200);
 		Touch(TouchPhase.Ended, 700, 200);
