@@ -16,7 +16,7 @@ public static class Program
 
 	public static void Main()
 	{
-		UnityEngine.Random.seed = 7;
+		UnityEngine.Random.seed = 20;
 		GameScene.Register();
 		Application.LoadLevel("splash");
 		Frame();

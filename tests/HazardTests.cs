@@ -39,10 +39,7 @@ public class HazardTests : GameTest
 		Run(7, true);
 		GameObject block = Meet("obstacle1", 5);
 		Until(() => !PONMenu.playing);
-		menu.hero.transform.position += new Vector3(0, 5, 0);
-		Frames(1);
-		menu.hero.transform.position += new Vector3(0, -5, 0);
-		Frames(1);
+		Bounce();
 		Assert.Single(Sounds(block.transform));
 	}
 
@@ -112,10 +109,7 @@ public class HazardTests : GameTest
 		GameObject cheetah = Meet("obstacle2", 20);
 		Until(() => !PONMenu.playing);
 		Seconds(1.1f);
-		menu.hero.transform.position += new Vector3(0, 5, 0);
-		Frames(1);
-		menu.hero.transform.position += new Vector3(0, -5, 0);
-		Frames(1);
+		Bounce();
 		Assert.Null(Clip(cheetah.transform));
 	}
 
@@ -132,6 +126,17 @@ public class HazardTests : GameTest
 		Until(() => !UpdaterScript.pyramidin);
 		Assert.False(UpdaterScript.pyramid);
 		Assert.True(scene.terrain.active);
+	}
+
+	/// <summary>
+	/// Lifts the hero out of what he touches and sets him back, so that he meets it again.
+	/// </summary>
+	void Bounce()
+	{
+		menu.hero.transform.position += new Vector3(0, 5, 0);
+		Frames(1);
+		menu.hero.transform.position += new Vector3(0, -5, 0);
+		Frames(1);
 	}
 
 	static Component Body(GameObject monster)
