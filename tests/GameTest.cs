@@ -36,7 +36,10 @@ public abstract class GameTest
 	}
 
 	/// <summary>
-	/// A run begun by a tap once the intro shows the run button, in the right lane when asked.
+	/// A run begun by a tap once the intro shows the run button, in the right lane when asked. The
+	/// seed fixes what the spawner sends: first in the right lane, seed 1 brings the spider, 2 the
+	/// mummy, 3 the cheetah, 4 the necro, 5 a spike, 7 a block, 11 the lion and 13 a pit; in the
+	/// middle lane, seed 11 lays terrain2 first and terrain1 next.
 	/// </summary>
 	protected void Run(int seed = 1, bool right = false)
 	{
