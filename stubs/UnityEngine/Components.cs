@@ -191,19 +191,20 @@ namespace UnityEngine
 	{
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(new Vector3(position.x, position.y, transform.position.z), Vector3.forward);
+			return new Ray(new Vector3(position.x, position.y, transform.position.z));
 		}
 	}
 
+	/// <summary>
+	/// Always along +z, the only way the camera's pick casts it.
+	/// </summary>
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 	}
 

@@ -165,8 +165,6 @@ namespace UnityEngine
 
 		public Renderer renderer { get { return gameObject.Shortcut<Renderer>(); } }
 
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-
 		internal virtual Component CopyTo(GameObject owner)
 		{
 			var copy = (Component)MemberwiseClone();
