@@ -43,6 +43,25 @@ public class HazardTests : GameTest
 		Assert.Single(Sounds(block.transform));
 	}
 
+	[Fact]
+	public void APitTakesOnlyThePelvisDuringARun()
+	{
+		Run(13, true);
+		GameObject pit = Meet("obstacle3", 5);
+		GameObject stone = new GameObject("stone");
+		stone.AddComponent<Collider>();
+		stone.AddComponent<Rigidbody>();
+		stone.transform.position = pit.transform.position;
+		Frames(1);
+		Assert.True(PONMenu.playing);
+		Until(() => !PONMenu.playing);
+		Seconds(1.1f);
+		menu.hero.transform.position = pit.transform.position;
+		Frames(1);
+		Assert.Null(Clip(menu.hero.transform));
+		Assert.Equal(pit.transform.position, menu.hero.transform.position);
+	}
+
 	[Theory]
 	[InlineData(2, "mymummy", "3HitCombo", "idle", "death")]
 	[InlineData(4, "obstacle4", "Attack", "Idle1", "Death2")]

@@ -21,6 +21,8 @@ public class pitcollider : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other){
+		// Only the hero's pelvis, and only while playing, so one fall ends the run once.
+		if (other.gameObject.name!="Bip01 Pelvis"||!PONMenu.playing) return;
 		// Sinks the hero over 0.2 s to 3 below the pit and to its z, keeping the hero's x.
 		StartCoroutine(MoveObject (hero, hero.position, new Vector3(hero.transform.position.x, this.transform.position.y-3, this.transform.position.z), 0.2f));
 		gameovergui.active=true;
