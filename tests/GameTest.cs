@@ -17,6 +17,7 @@ public abstract class GameTest
 		Host.Clear();
 		PlayerPrefs.DeleteAll();
 		AndroidJavaObject.calls.Clear();
+		AndroidJavaObject.open = 0;
 		Screen.height = 768;
 		UpdaterScript.pyramid = UpdaterScript.pyramidin = false;
 		PONMenu.backhomeswitch = false;

@@ -80,6 +80,7 @@ public class MenuTests : GameTest
 		Assert.Empty(Clones());
 		Assert.Equal("reset", Clip(menu.camfront));
 		Assert.Equal(new[] { "Launch" }, AndroidJavaObject.calls);
+		Assert.Equal(0, AndroidJavaObject.open);
 	}
 
 	[Fact]

@@ -135,9 +135,9 @@ public class PONMenu : MonoBehaviour {
             highscore.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0) + string.Empty;
             totalcoin.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0) + string.Empty;
             // Works only on an Android host whose current activity has a Launch method.
-            var ajc= new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            var jo     = ajc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("Launch");
+            using (var ajc= new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (var jo     = ajc.GetStatic<AndroidJavaObject>("currentActivity"))
+                jo.Call("Launch");
         }
 
 

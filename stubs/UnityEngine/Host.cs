@@ -140,15 +140,27 @@ namespace UnityEngine
 
 	/// <summary>
 	/// The Android host is not here: the static field comes back as an object, and Call keeps the
-	/// method's name for the host to read and does nothing else.
+	/// method's name for the host to read and does nothing else. It counts the references made and
+	/// not yet disposed, for the host to read.
 	/// </summary>
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		public static readonly List<string> calls = new List<string>();
+		public static int open;
+
+		public AndroidJavaObject()
+		{
+			open++;
+		}
 
 		public void Call(string methodName, params object[] args)
 		{
 			calls.Add(methodName);
+		}
+
+		public void Dispose()
+		{
+			open--;
 		}
 	}
 
