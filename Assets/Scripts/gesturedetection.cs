@@ -49,9 +49,9 @@ public class gesturedetection : MonoBehaviour
 	/// <summary>
 	/// The lane step is 3.5 units, covered in 0.1 seconds.
 	/// </summary>
-	public virtual void updateSwipe(object right)
+	public virtual void updateSwipe(bool right)
 	{
-		if (global::Boo.Lang.Runtime.RuntimeServices.ToBool(right))
+		if (right)
 		{
 			StartCoroutine(MoveObject(transform as Transform, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, (transform as Transform).position.z), new Vector3(((transform as Transform).position.x + 3.5f), (transform as Transform).position.y, (transform as Transform).position.z), 0.1f));
 		}

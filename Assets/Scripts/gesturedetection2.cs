@@ -48,9 +48,9 @@ public class gesturedetection2 : MonoBehaviour
 		}
 	}
 
-	public virtual void updateSwipe(object right)
+	public virtual void updateSwipe(bool right)
 	{
-		if (global::Boo.Lang.Runtime.RuntimeServices.ToBool(right))
+		if (right)
 		{
 			// The lane step is 3.5 units in 0.1 seconds.
 			StartCoroutine(MoveObject(transform as Transform, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, (transform as Transform).position.z), new Vector3(((transform as Transform).position.x + 3.5f), (transform as Transform).position.y, (transform as Transform).position.z), 0.1f));
