@@ -20,7 +20,7 @@ public class FS_rotateThis : MonoBehaviour
 		bool localSpace = true;
 		// Speeds are in degrees per second and read every frame. Local rotates in self space;
 		// otherwise world space is used.
-		if ((local == localSpace))
+		if (local == localSpace)
 		{
 			transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);
 		}

@@ -8,8 +8,8 @@ public class cheetahjumpcollider : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log((("TRIGGER " + gameObject.name) + " with ") + other.gameObject.name);
-		if ((((other.gameObject.name == "Bip01 Pelvis") && global::PONMenu.playing)))
+		Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
+		if (other.gameObject.name == "Bip01 Pelvis" && PONMenu.playing)
 		{
 			animation.Play("Jump");
 		}

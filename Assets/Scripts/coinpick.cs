@@ -16,12 +16,12 @@ public class coinpick : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if ((other.gameObject.name == "Bip01 Pelvis"))
+		if (other.gameObject.name == "Bip01 Pelvis")
 		{
-			global::UpdaterScript.coincount++;
-			(coingui as TextMesh).text = ("Coin: " + global::UpdaterScript.coincount);
+			UpdaterScript.coincount++;
+			coingui.text = "Coin: " + UpdaterScript.coincount;
 			audio.PlayOneShot(a);
-			(transform as Transform).renderer.enabled = false;
+			renderer.enabled = false;
 			// The coin is hidden at once but destroyed half a second later, so the pickup sound on
 			// its AudioSource can finish.
 			yield return new WaitForSeconds(0.5f);

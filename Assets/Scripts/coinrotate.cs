@@ -15,7 +15,7 @@ public class coinrotate : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		(copy as Transform).transform.Rotate(0, 80 * Time.deltaTime, 0, Space.World);
+		copy.Rotate(0, 80 * Time.deltaTime, 0, Space.World);
 	}
 
 	public virtual void Main()

@@ -53,11 +53,11 @@ public class gesturedetection : MonoBehaviour
 	{
 		if (right)
 		{
-			StartCoroutine(MoveObject(transform as Transform, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, (transform as Transform).position.z), new Vector3(((transform as Transform).position.x + 3.5f), (transform as Transform).position.y, (transform as Transform).position.z), 0.1f));
+			StartCoroutine(MoveObject(transform, transform.position, new Vector3(transform.position.x + 3.5f, transform.position.y, transform.position.z), 0.1f));
 		}
 		else
 		{
-			StartCoroutine(MoveObject(transform as Transform, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, (transform as Transform).position.z), new Vector3(((transform as Transform).position.x - 3.5f), (transform as Transform).position.y, (transform as Transform).position.z), 0.1f));
+			StartCoroutine(MoveObject(transform, transform.position, new Vector3(transform.position.x - 3.5f, transform.position.y, transform.position.z), 0.1f));
 		}
 	}
 
@@ -69,10 +69,10 @@ public class gesturedetection : MonoBehaviour
 	{
 		float i = 0;
 		float rate = 1 / time;
-		while ((i < 1))
+		while (i < 1)
 		{
-			i += (Time.deltaTime * rate);
-			(thisTransform as Transform).position = Vector3.Lerp(startPos, endPos, i);
+			i += Time.deltaTime * rate;
+			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			yield return null;
 		}
 	}
@@ -81,10 +81,10 @@ public class gesturedetection : MonoBehaviour
 	{
 		float i = 0;
 		float rate = 1 / time;
-		while ((i < 1))
+		while (i < 1)
 		{
-			i += (Time.deltaTime * rate);
-			(thisTransform as Transform).position = Vector3.Lerp(startPos, endPos, i);
+			i += Time.deltaTime * rate;
+			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			yield return null;
 		}
 	}
@@ -109,22 +109,22 @@ public class gesturedetection : MonoBehaviour
 		float timeDelta;
 		float swipeDist;
 		Vector2 position;
-		if ((global::PONMenu.playing))
+		if (PONMenu.playing)
 		{
-			if ((((Input.touchCount > 0))))
+			if (Input.touchCount > 0)
 			{
 				tap = Input.touches[0];
 				phase = tap.phase;
 				// Began starts a gesture. Moving stays true until the next Began, so one touch
 				// triggers at most one action.
-				if ((phase == TouchPhase.Began))
+				if (phase == TouchPhase.Began)
 				{
 					first = true;
 					moving = false;
 					startPos = tap.position;
 					startTime = Time.time;
 				}
-				else if ((phase == TouchPhase.Moved))
+				else if (phase == TouchPhase.Moved)
 				{
 					timeDelta = (Time.time - startTime);
 					swipeDist = (tap.position - startPos).magnitude;
@@ -132,31 +132,31 @@ public class gesturedetection : MonoBehaviour
 					// The checks run in order and each sets moving, so up beats down, then left,
 					// then right. A diagonal swipe can pass both a vertical and a horizontal test;
 					// the vertical one wins.
-					if (((Mathf.Abs((tap.position.x - startPos.x)) < comfortZoneVerticalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.y - startPos.y)) > 0) && !moving))
+					if (Mathf.Abs(tap.position.x - startPos.x) < comfortZoneVerticalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.y - startPos.y) > 0 && !moving)
 					{
 						first = false;
 						moving = true;
-						(herooutter as Transform).animation.Play("jump");
-						(hero as Transform).animation.Stop();
+						herooutter.animation.Play("jump");
+						hero.animation.Stop();
 						// Each of the two jump animations is picked half the time.
-						if ((Random.Range(0, 100) < 50))
+						if (Random.Range(0, 100) < 50)
 						{
-							(hero as Transform).animation.Play("Warlock_Jump_runing");
-							(hero as Transform).animation.CrossFadeQueued("Warlock_Run", 0.1f);
+							hero.animation.Play("Warlock_Jump_runing");
+							hero.animation.CrossFadeQueued("Warlock_Run", 0.1f);
 						}
 						else
 						{
-							(hero as Transform).animation.Play("Warlock_Jump_standing");
-							(hero as Transform).animation.CrossFadeQueued("Warlock_Run", 0.1f);
+							hero.animation.Play("Warlock_Jump_standing");
+							hero.animation.CrossFadeQueued("Warlock_Run", 0.1f);
 						}
 						audio.volume = 1;
 						audio.PlayOneShot(jumpSound);
 					}
 					// Attack is refused at z -3 or below. If it is refused, moving stays false, so
 					// a left or right check may still fire.
-					if (((Mathf.Abs((tap.position.x - startPos.x)) < comfortZoneVerticalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.y - startPos.y)) < 0) && !moving))
+					if (Mathf.Abs(tap.position.x - startPos.x) < comfortZoneVerticalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.y - startPos.y) < 0 && !moving)
 					{
-						if (!((transform as Transform).position.z <= -3))
+						if (!(transform.position.z <= -3))
 						{
 							hitting = true;
 							first = false;
@@ -164,24 +164,24 @@ public class gesturedetection : MonoBehaviour
 							staff1.active = true;
 							staff2.active = false;
 							StartCoroutine(reset());
-							(hero as Transform).animation.Stop();
-							(hero as Transform).animation.Play("attack 4");
-							(hero as Transform).animation.CrossFadeQueued("Warlock_Run", 0.1f);
+							hero.animation.Stop();
+							hero.animation.Play("attack 4");
+							hero.animation.CrossFadeQueued("Warlock_Run", 0.1f);
 						}
 					}
 					// Lanes sit at -3.5, 0 and 3.5. From -3.5 a further left swipe is refused.
-					if (((Mathf.Abs((tap.position.y - startPos.y)) < comfortZoneHorizontalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.x - startPos.x)) < 0) && !moving))
+					if (Mathf.Abs(tap.position.y - startPos.y) < comfortZoneHorizontalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.x - startPos.x) < 0 && !moving)
 					{
-						if (!((transform as Transform).position.x <= -3.5f))
+						if (!(transform.position.x <= -3.5f))
 						{
 							first = false;
 							moving = true;
 							updateSwipe(false);
 						}
 					}
-					if (((Mathf.Abs((tap.position.y - startPos.y)) < comfortZoneHorizontalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.x - startPos.x)) > 0) && !moving))
+					if (Mathf.Abs(tap.position.y - startPos.y) < comfortZoneHorizontalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.x - startPos.x) > 0 && !moving)
 					{
-						if (!((transform as Transform).position.x >= 3.5f))
+						if (!(transform.position.x >= 3.5f))
 						{
 							first = false;
 							moving = true;
@@ -191,7 +191,7 @@ public class gesturedetection : MonoBehaviour
 				}
 			}
 			// Stored every frame during play.
-			previousHeight = (transform as Transform).position.y;
+			previousHeight = transform.position.y;
 		}
 	}
 

@@ -53,11 +53,11 @@ public class gesturedetection2 : MonoBehaviour
 		if (right)
 		{
 			// The lane step is 3.5 units in 0.1 seconds.
-			StartCoroutine(MoveObject(transform as Transform, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, (transform as Transform).position.z), new Vector3(((transform as Transform).position.x + 3.5f), (transform as Transform).position.y, (transform as Transform).position.z), 0.1f));
+			StartCoroutine(MoveObject(transform, transform.position, new Vector3(transform.position.x + 3.5f, transform.position.y, transform.position.z), 0.1f));
 		}
 		else
 		{
-			StartCoroutine(MoveObject(transform as Transform, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, (transform as Transform).position.z), new Vector3(((transform as Transform).position.x - 3.5f), (transform as Transform).position.y, (transform as Transform).position.z), 0.1f));
+			StartCoroutine(MoveObject(transform, transform.position, new Vector3(transform.position.x - 3.5f, transform.position.y, transform.position.z), 0.1f));
 		}
 	}
 
@@ -69,10 +69,10 @@ public class gesturedetection2 : MonoBehaviour
 	{
 		float i = 0;
 		float rate = 1 / time;
-		while ((i < 1))
+		while (i < 1)
 		{
-			i += (Time.deltaTime * rate);
-			(thisTransform as Transform).position = Vector3.Lerp(startPos, endPos, i);
+			i += Time.deltaTime * rate;
+			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			yield return null;
 		}
 	}
@@ -81,10 +81,10 @@ public class gesturedetection2 : MonoBehaviour
 	{
 		float i = 0;
 		float rate = 1 / time;
-		while ((i < 1))
+		while (i < 1)
 		{
-			i += (Time.deltaTime * rate);
-			(thisTransform as Transform).position = Vector3.Lerp(startPos, endPos, i);
+			i += Time.deltaTime * rate;
+			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			yield return null;
 		}
 	}
@@ -107,35 +107,35 @@ public class gesturedetection2 : MonoBehaviour
 	{
 		// The buffer counts frames, not seconds. Decrementing before the check gives a buffer of
 		// 30 up to 29 retries, about half a second at 60 fps.
-		if ((jumpcount > 0))
+		if (jumpcount > 0)
 		{
 			jumpcount--;
-			Debug.Log(("" + jumpcount));
+			Debug.Log("" + jumpcount);
 		}
 		// While a buffered jump waits, moving is held true, so the current touch cannot start
 		// another action.
-		if ((jumpcount > 0))
+		if (jumpcount > 0)
 		{
 			first = false;
 			moving = true;
 			Debug.Log("--UPWARDS");
-			if (!(soldieroutter as Transform).animation.IsPlaying("jump"))
+			if (!soldieroutter.animation.IsPlaying("jump"))
 			{
 				// Zeroing the count makes the buffered jump fire only once.
 				jumpcount = 0;
-				(soldieroutter as Transform).animation.Play("jump");
-				(soldier as GameObject).transform.animation.Stop();
-				if ((Random.Range(0, 100) < 50))
+				soldieroutter.animation.Play("jump");
+				soldier.animation.Stop();
+				if (Random.Range(0, 100) < 50)
 				{
-					(soldier as GameObject).transform.animation.Play("jump");
-					(soldier as GameObject).transform.animation.CrossFadeQueued("run", 0.3f);
+					soldier.animation.Play("jump");
+					soldier.animation.CrossFadeQueued("run", 0.3f);
 				}
 				else
 				{
-					(soldier as GameObject).transform.animation.Play("roll1");
-					(soldier as GameObject).transform.animation.CrossFadeQueued("run", 0.3f);
+					soldier.animation.Play("roll1");
+					soldier.animation.CrossFadeQueued("run", 0.3f);
 				}
-				StartCoroutine(jumpObject(transform as Transform, (transform as Transform).position, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, ((transform as Transform).position.z + jumplength)), 0.2f));
+				StartCoroutine(jumpObject(transform, transform.position, new Vector3(transform.position.x, transform.position.y, transform.position.z + jumplength), 0.2f));
 				audio.volume = 1;
 				audio.PlayOneShot(jumpSound);
 			}
@@ -146,45 +146,45 @@ public class gesturedetection2 : MonoBehaviour
 		float swipeDist;
 		Vector2 position;
 		// Input stops when start.pos leaves 1, for example when killplayer sets it to 2.
-		if ((((((Input.touchCount > 0))) && global::start.pos == 1)))
+		if (Input.touchCount > 0 && start.pos == 1)
 		{
 			tap = Input.touches[0];
 			phase = tap.phase;
 			// Began starts a gesture. moving then blocks further actions until the next touch.
-			if ((phase == TouchPhase.Began))
+			if (phase == TouchPhase.Began)
 			{
 				first = true;
 				moving = false;
 				startPos = tap.position;
 				startTime = Time.time;
 			}
-			else if ((phase == TouchPhase.Moved))
+			else if (phase == TouchPhase.Moved)
 			{
 				timeDelta = (Time.time - startTime);
 				swipeDist = (tap.position - startPos).magnitude;
 				position = tap.position;
 				// The checks run in order and each sets moving, so up beats down, then left, then
 				// right.
-				if (((Mathf.Abs((tap.position.x - startPos.x)) < comfortZoneVerticalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.y - startPos.y)) > 0) && !moving))
+				if (Mathf.Abs(tap.position.x - startPos.x) < comfortZoneVerticalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.y - startPos.y) > 0 && !moving)
 				{
 					first = false;
 					moving = true;
 					Debug.Log("--UPWARDS");
-					if (!(soldieroutter as Transform).animation.IsPlaying("jump"))
+					if (!soldieroutter.animation.IsPlaying("jump"))
 					{
-						(soldieroutter as Transform).animation.Play("jump");
-						(soldier as GameObject).transform.animation.Stop();
-						if ((Random.Range(0, 100) < 50))
+						soldieroutter.animation.Play("jump");
+						soldier.animation.Stop();
+						if (Random.Range(0, 100) < 50)
 						{
-							(soldier as GameObject).transform.animation.Play("jump");
-							(soldier as GameObject).transform.animation.CrossFadeQueued("run", 0.3f);
+							soldier.animation.Play("jump");
+							soldier.animation.CrossFadeQueued("run", 0.3f);
 						}
 						else
 						{
-							(soldier as GameObject).transform.animation.Play("roll1");
-							(soldier as GameObject).transform.animation.CrossFadeQueued("run", 0.3f);
+							soldier.animation.Play("roll1");
+							soldier.animation.CrossFadeQueued("run", 0.3f);
 						}
-						StartCoroutine(jumpObject(transform as Transform, (transform as Transform).position, new Vector3((transform as Transform).position.x, (transform as Transform).position.y, ((transform as Transform).position.z + jumplength)), 0.2f));
+						StartCoroutine(jumpObject(transform, transform.position, new Vector3(transform.position.x, transform.position.y, transform.position.z + jumplength), 0.2f));
 						audio.volume = 1;
 						audio.PlayOneShot(jumpSound);
 					}
@@ -197,35 +197,35 @@ public class gesturedetection2 : MonoBehaviour
 				}
 				// The attack moves by attackheight and attacklength, 0 up and 3 forward as set in
 				// Start. It is refused at z -3 or below.
-				if (((Mathf.Abs((tap.position.x - startPos.x)) < comfortZoneVerticalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.y - startPos.y)) < 0) && !moving))
+				if (Mathf.Abs(tap.position.x - startPos.x) < comfortZoneVerticalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.y - startPos.y) < 0 && !moving)
 				{
-					if (!((transform as Transform).position.z <= -3))
+					if (!(transform.position.z <= -3))
 					{
 						hitting = true;
 						first = false;
 						moving = true;
 						audio.volume = 1;
 						audio.PlayOneShot(swordSound);
-						(soldier as GameObject).transform.animation.Stop();
-						(soldier as GameObject).transform.animation.CrossFade("roll1", 0);
-						(soldier as GameObject).transform.animation.CrossFadeQueued("run", 0.3f);
-						StartCoroutine(jumpObject(transform as Transform, (transform as Transform).position, new Vector3((transform as Transform).position.x, ((transform as Transform).position.y + attackheight), ((transform as Transform).position.z + attacklength)), 0.2f));
+						soldier.animation.Stop();
+						soldier.animation.CrossFade("roll1", 0);
+						soldier.animation.CrossFadeQueued("run", 0.3f);
+						StartCoroutine(jumpObject(transform, transform.position, new Vector3(transform.position.x, transform.position.y + attackheight, transform.position.z + attacklength), 0.2f));
 					}
 				}
-				if (((Mathf.Abs((tap.position.y - startPos.y)) < comfortZoneHorizontalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.x - startPos.x)) < 0) && !moving))
+				if (Mathf.Abs(tap.position.y - startPos.y) < comfortZoneHorizontalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.x - startPos.x) < 0 && !moving)
 				{
 					// The limits are ±2 but the step is 3.5. From x 0 one swipe reaches ±3.5, and
 					// the next in that direction is refused.
-					if (!((transform as Transform).position.x <= -2))
+					if (!(transform.position.x <= -2))
 					{
 						first = false;
 						moving = true;
 						updateSwipe(false);
 					}
 				}
-				if (((Mathf.Abs((tap.position.y - startPos.y)) < comfortZoneHorizontalSwipe) && (swipeDist > minSwipeDistance) && (Mathf.Sign((tap.position.x - startPos.x)) > 0) && !moving))
+				if (Mathf.Abs(tap.position.y - startPos.y) < comfortZoneHorizontalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.x - startPos.x) > 0 && !moving)
 				{
-					if (!((transform as Transform).position.x >= 2))
+					if (!(transform.position.x >= 2))
 					{
 						first = false;
 						moving = true;
@@ -234,7 +234,7 @@ public class gesturedetection2 : MonoBehaviour
 				}
 			}
 		}
-		previousHeight = (transform as Transform).position.y;
+		previousHeight = transform.position.y;
 	}
 
 	public virtual void Main()

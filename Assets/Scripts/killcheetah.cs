@@ -14,7 +14,7 @@ public class killcheetah : MonoBehaviour
 	{
 		// During clearing every clone goes at once. Otherwise a clone stays until the player is
 		// more than 10 units beyond it.
-		if ((!global::PONMenu.clearing && ((transform.position.z + 10) >= (player as Transform).position.z)))
+		if (!PONMenu.clearing && transform.position.z + 10 >= player.position.z)
 		{
 			return;
 		}

@@ -16,7 +16,7 @@ public class killob : MonoBehaviour
 	{
 		// Same rule as killcheetah, using the Transform cached in Start. During clearing all
 		// clones go regardless of position. Only clones are destroyed.
-		if ((!global::PONMenu.clearing && (((copy as Transform).position.z + 10) >= (player as Transform).position.z)))
+		if (!PONMenu.clearing && copy.position.z + 10 >= player.position.z)
 		{
 			return;
 		}

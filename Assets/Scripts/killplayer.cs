@@ -10,12 +10,12 @@ public class killplayer : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((other.gameObject.name == "MUMMY"))
+		if (other.gameObject.name == "MUMMY")
 		{
 			// gesturedetection2 reads input only while pos is 1, so this stops all swipes.
-			global::start.pos = 2;
-			global::accelerometer.speed = 0;
-			(other.transform as Transform).animation.Play("death");
+			start.pos = 2;
+			accelerometer.speed = 0;
+			other.transform.animation.Play("death");
 		}
 	}
 

@@ -14,7 +14,7 @@ public class killterrain : MonoBehaviour
 	{
 		// Terrain keeps a 1010-unit margin behind the player. Clearing removes every clone at
 		// once.
-		if ((!global::PONMenu.clearing && ((transform.position.z + 1010) >= (player as Transform).position.z)))
+		if (!PONMenu.clearing && transform.position.z + 1010 >= player.position.z)
 		{
 			return;
 		}

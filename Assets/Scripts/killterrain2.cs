@@ -14,7 +14,7 @@ public class killterrain2 : MonoBehaviour
 	{
 		// This terrain keeps a 510-unit margin behind the player. Clearing removes every clone at
 		// once.
-		if ((!global::PONMenu.clearing && ((transform.position.z + 510) >= (player as Transform).position.z)))
+		if (!PONMenu.clearing && transform.position.z + 510 >= player.position.z)
 		{
 			return;
 		}

@@ -11,7 +11,7 @@ public class move : MonoBehaviour
 		myname = gameObject.name;
 		// This copy is never read. Update uses PONMenu.obstaclespeed every frame, so speed changes
 		// apply at once.
-		speed = global::PONMenu.obstaclespeed;
+		speed = PONMenu.obstaclespeed;
 		copy = transform;
 	}
 
@@ -19,9 +19,9 @@ public class move : MonoBehaviour
 	{
 		// Only spawned clones move, and they halt whenever play stops. Translate defaults to local
 		// space, so the object moves along its own forward axis.
-		if ((myname.EndsWith("(Clone)") && global::PONMenu.playing))
+		if (myname.EndsWith("(Clone)") && PONMenu.playing)
 		{
-			(copy as Transform).transform.Translate(new Vector3(0, 0, 1) * Time.deltaTime * global::PONMenu.obstaclespeed);
+			copy.Translate(Vector3.forward * Time.deltaTime * PONMenu.obstaclespeed);
 		}
 	}
 

@@ -31,10 +31,10 @@ public class obstacle : MonoBehaviour {
 		if (start.pos == 1 && ono<5) {
 			// The int overload excludes the max, so item is -1, 0 or 1, giving lane x 997, 1000 or
 			// 1003.
-			int item = (int)Random.Range(-1,2);
+			int item = Random.Range(-1,2);
 			// 0..169, so exactly one branch below always fires. Weights out of 170: o5 30, o6 and
 			// o8 10 each, the rest 20 each.
-			int i = (int)Random.Range(0,170);
+			int i = Random.Range(0,170);
 			ono++;
 			if (i<20){
 				Transform obs1 = (Transform)Instantiate(o1, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}

@@ -11,7 +11,7 @@ public class pyramidtexture : MonoBehaviour {
 	void Start () {
 		rand=0;
 		// 0..99, so below 50 is an even split between mytex1 and mytex2.
-		rand = (int)Random.Range(0, 100);
+		rand = Random.Range(0, 100);
 		i=0;
 		if (rand < 50)
 			i=0;
