@@ -17,10 +17,9 @@ public class FS_rotateThis : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool localSpace = true;
 		// Speeds are in degrees per second and read every frame. Local rotates in self space;
 		// otherwise world space is used.
-		if (local == localSpace)
+		if (local)
 		{
 			transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);
 		}

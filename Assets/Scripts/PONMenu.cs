@@ -94,10 +94,10 @@ public class PONMenu : MonoBehaviour {
         gamescore.text = "Score: 0";
         gamecoin.text = "Coin: 0";
         // Reads 0 when nothing has been saved yet.
-        highscore.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0) + string.Empty;
-        totalcoin.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0) + string.Empty;
-        highscore1.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0) + string.Empty;
-        totalcoin1.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0) + string.Empty;
+        highscore.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0);
+        totalcoin.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0);
+        highscore1.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0);
+        totalcoin1.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0);
         // The integer Range excludes 100, so values 0 to 49 give an even split between the two
         // skies.
         if (UnityEngine.Random.Range(0, 100) < 50) { RenderSettings.skybox = mat1; } else { RenderSettings.skybox = mat2; }
@@ -111,8 +111,8 @@ public class PONMenu : MonoBehaviour {
             clearing = true;
             playing = false;
             backhomeswitch = false;
-            copy.transform.position = new Vector3(0.0f, 0.0f, 0.0f);
-            hero.transform.position = new Vector3(0.0f, 0.0f, 0.0f);
+            copy.transform.position = Vector3.zero;
+            hero.transform.position = Vector3.zero;
             speed = 0;
             hero.animation.Play("Warlock_making_item");
             hero.animation.CrossFadeQueued("Warlock_looking_around", 0.3f);
@@ -131,8 +131,8 @@ public class PONMenu : MonoBehaviour {
             // so a tie keeps it.
             PlayerPrefs.SetInt("Total_Coin", PlayerPrefs.GetInt("Total_Coin", 0) + UpdaterScript.coincount);
             if (UpdaterScript.score > PlayerPrefs.GetInt("High_Score", 0)) PlayerPrefs.SetInt("High_Score", UpdaterScript.score);
-            highscore.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0) + string.Empty;
-            totalcoin.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0) + string.Empty;
+            highscore.text = "HighScore :" + PlayerPrefs.GetInt("High_Score", 0);
+            totalcoin.text = "Coins :" + PlayerPrefs.GetInt("Total_Coin", 0);
             // Works only on an Android host whose current activity has a Launch method.
             using (var ajc= new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             using (var jo     = ajc.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -163,8 +163,8 @@ public class PONMenu : MonoBehaviour {
                 speed = speedbackup;
                 UpdaterScript.score = 0;
                 UpdaterScript.coincount = 0;
-                goscore.text = 0 + string.Empty;
-                gocoin.text = 0 + string.Empty;
+                goscore.text = "0";
+                gocoin.text = "0";
                 first = true;
                 home = false;
                 clearing = true;

@@ -444,11 +444,11 @@ public class UpdaterScript : MonoBehaviour
 				{
 					// The 20% terrain is offset to x = -500 and 998 ahead; the other is centred
 					// and 1498 ahead.
-					Transform obj24 = (Transform)Instantiate(builtterrain1, new Vector3(-500, 0, transform.position.z+998), Quaternion.identity);
+					Instantiate(builtterrain1, new Vector3(-500, 0, transform.position.z+998), Quaternion.identity);
 				}
 				else
 				{
-					Transform obj25 = (Transform)Instantiate(builtterrain2, new Vector3(0, 0, transform.position.z+1498), Quaternion.identity);
+					Instantiate(builtterrain2, new Vector3(0, 0, transform.position.z+1498), Quaternion.identity);
 				}
 			}
 			previousplane = currentplane;

@@ -106,9 +106,7 @@ public class gesturedetection : MonoBehaviour
 	{
 		Touch tap;
 		TouchPhase phase;
-		float timeDelta;
 		float swipeDist;
-		Vector2 position;
 		if (PONMenu.playing)
 		{
 			if (Input.touchCount > 0)
@@ -126,9 +124,7 @@ public class gesturedetection : MonoBehaviour
 				}
 				else if (phase == TouchPhase.Moved)
 				{
-					timeDelta = (Time.time - startTime);
 					swipeDist = (tap.position - startPos).magnitude;
-					position = tap.position;
 					// The checks run in order and each sets moving, so up beats down, then left,
 					// then right. A diagonal swipe can pass both a vertical and a horizontal test;
 					// the vertical one wins.

@@ -142,9 +142,7 @@ public class gesturedetection2 : MonoBehaviour
 		}
 		Touch tap;
 		TouchPhase phase;
-		float timeDelta;
 		float swipeDist;
-		Vector2 position;
 		// Input stops when start.pos leaves 1, for example when killplayer sets it to 2.
 		if (Input.touchCount > 0 && start.pos == 1)
 		{
@@ -160,9 +158,7 @@ public class gesturedetection2 : MonoBehaviour
 			}
 			else if (phase == TouchPhase.Moved)
 			{
-				timeDelta = (Time.time - startTime);
 				swipeDist = (tap.position - startPos).magnitude;
-				position = tap.position;
 				// The checks run in order and each sets moving, so up beats down, then left, then
 				// right.
 				if (Mathf.Abs(tap.position.x - startPos.x) < comfortZoneVerticalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(tap.position.y - startPos.y) > 0 && !moving)

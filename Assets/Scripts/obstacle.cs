@@ -37,24 +37,24 @@ public class obstacle : MonoBehaviour {
 			int i = Random.Range(0,170);
 			ono++;
 			if (i<20){
-				Transform obs1 = (Transform)Instantiate(o1, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}
+				Instantiate(o1, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}
 			else if (i<40){
 				// o2 has two fixed placements: here at x 993 facing 90, and at x 1007 facing 270.
-				Transform obs2 = (Transform)Instantiate(o2, new Vector3(993, -7, gap), Quaternion.Euler (0, 90, 0));}
+				Instantiate(o2, new Vector3(993, -7, gap), Quaternion.Euler (0, 90, 0));}
 			else if (i<60){
-				Transform obs3 = (Transform)Instantiate(o3, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (270, 0, 0));}
+				Instantiate(o3, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (270, 0, 0));}
 			else if (i<80){
-				Transform obs4 = (Transform)Instantiate(o2, new Vector3(1007, -7, gap), Quaternion.Euler (0, 270, 0));}
+				Instantiate(o2, new Vector3(1007, -7, gap), Quaternion.Euler (0, 270, 0));}
 			else if (i<100){
-				Transform obs5 = (Transform)Instantiate(o4, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}
+				Instantiate(o4, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}
 			else if (i<130){
-				Transform obs6 = (Transform)Instantiate(o5, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}
+				Instantiate(o5, new Vector3(1000+item*3, this.transform.position.y, gap), Quaternion.Euler (0, 180, 0));}
 			else if (i<140){
-				Transform obs7 = (Transform)Instantiate(o6, new Vector3(1000, -6.271303f, gap), Quaternion.Euler (0, 180, 0));}
+				Instantiate(o6, new Vector3(1000, -6.271303f, gap), Quaternion.Euler (0, 180, 0));}
 			else if (i<160){
-				Transform obs8 = (Transform)Instantiate(o7, new Vector3(1000+item*3, -5.735331f, gap), Quaternion.Euler (0, 180, 0));}
+				Instantiate(o7, new Vector3(1000+item*3, -5.735331f, gap), Quaternion.Euler (0, 180, 0));}
 			else if (i<170){
-				Transform obs9 = (Transform)Instantiate(o8, new Vector3(1004, -14.81641f, gap), Quaternion.identity);}
+				Instantiate(o8, new Vector3(1004, -14.81641f, gap), Quaternion.identity);}
 			gap += ogap;
 		}
 	}

@@ -19,7 +19,7 @@ public class startuptomb : MonoBehaviour {
 		animation.Play("tombdoor");
 		tombback.animation.Play("tombback");
 		// Spawned 0.6 left of the tomb, at ground height 0.
-		Transform mummy = (Transform)Instantiate(mymummy, new Vector3(this.transform.position.x-0.6f,0,this.transform.position.z), Quaternion.Euler (0, 0, 0));
+		Instantiate(mymummy, new Vector3(this.transform.position.x-0.6f,0,this.transform.position.z), Quaternion.identity);
 		yield return new WaitForSeconds(3.6f);
 		cam.animation.Play("startupfinal");
 		yield return new WaitForSeconds(5);
